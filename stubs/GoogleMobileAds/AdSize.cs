@@ -1,0 +1,7 @@
+// Stand-in for the ad plugin's AdSize (not the plugin): the ad interfaces in src/ name it and nothing calls a member of it.
+namespace GoogleMobileAds.Api
+{
+    public class AdSize
+    {
+    }
+}

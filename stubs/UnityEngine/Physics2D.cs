@@ -1,0 +1,153 @@
+// Stand-in for the Unity engine (not Unity): 2D physics, queries and triggers only; no gravity and no collision response.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    /// <summary>Sizes and offsets are in world units; a transform's scale and rotation don't apply.</summary>
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger;
+        public Vector2 offset;
+        internal Vector2 center => (Vector2)transform.position + offset;
+        internal virtual bool Overlaps(Vector2 point, float radius) => false;
+        internal virtual bool Overlaps(Collider2D other) => false;
+        // Distance along the ray at which it enters the shape, 0 when the origin is inside, -1 when it misses.
+        internal virtual float Enter(Vector2 origin, Vector2 direction) => -1;
+    }
+
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size = new Vector2(1, 1);
+
+        internal override bool Overlaps(Vector2 p, float radius)
+        {
+            var c = center;
+            float dx = Math.Max(Math.Abs(p.x - c.x) - size.x / 2, 0), dy = Math.Max(Math.Abs(p.y - c.y) - size.y / 2, 0);
+            return dx * dx + dy * dy <= radius * radius;
+        }
+
+        internal override bool Overlaps(Collider2D other)
+        {
+            if (other is CircleCollider2D circle) return Overlaps(circle.center, circle.radius);
+            var box = (BoxCollider2D)other;
+            return Math.Abs(center.x - box.center.x) <= (size.x + box.size.x) / 2 && Math.Abs(center.y - box.center.y) <= (size.y + box.size.y) / 2;
+        }
+
+        internal override float Enter(Vector2 o, Vector2 d)
+        {
+            var c = center;
+            float near = 0, far = float.MaxValue;
+            float[] pos = { o.x, o.y }, dir = { d.x, d.y }, min = { c.x - size.x / 2, c.y - size.y / 2 }, max = { c.x + size.x / 2, c.y + size.y / 2 };
+            for (int i = 0; i < 2; i++)
+            {
+                if (dir[i] == 0) { if (pos[i] < min[i] || pos[i] > max[i]) return -1; continue; }
+                float a = (min[i] - pos[i]) / dir[i], b = (max[i] - pos[i]) / dir[i];
+                near = Math.Max(near, Math.Min(a, b));
+                far = Math.Min(far, Math.Max(a, b));
+            }
+            return near <= far ? near : -1;
+        }
+    }
+
+    public class CircleCollider2D : Collider2D
+    {
+        public float radius = 0.5f;
+
+        internal override bool Overlaps(Vector2 p, float r) => Vector2.Distance(center, p) <= radius + r;
+        internal override bool Overlaps(Collider2D other) => other.Overlaps(center, radius);
+
+        internal override float Enter(Vector2 o, Vector2 d)
+        {
+            var m = o - center;
+            float b = m.x * d.x + m.y * d.y, c = m.x * m.x + m.y * m.y - radius * radius;
+            if (c <= 0) return 0;
+            float disc = b * b - c;
+            if (b > 0 || disc < 0) return -1;
+            return -b - (float)Math.Sqrt(disc);
+        }
+    }
+
+    public class Rigidbody2D : Component
+    {
+        public Vector2 velocity;
+        public float mass = 1;
+        public float gravityScale = 1;
+        public Vector2 position { get => transform.position; set => transform.position = value; }
+        public void AddForce(Vector2 force) => velocity += force / mass * Time.deltaTime;
+    }
+
+    public class Collider : Component
+    {
+    }
+
+    public class Collision2D
+    {
+        public GameObject gameObject;
+    }
+
+    public struct RaycastHit2D
+    {
+        public Collider2D collider;
+    }
+
+    public class LayerMask
+    {
+        static readonly string[] names = { "suelo", "plataforma", "player", "noTocaSuelo", "misil" };
+        public static int NameToLayer(string name) => Array.IndexOf(names, name) is int i && i >= 0 ? 8 + i : -1;
+    }
+
+    public class Physics2D
+    {
+        static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+
+        internal static void Reset() => touching = new HashSet<(Collider2D, Collider2D)>();
+
+        static Collider2D[] Live() => World.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Collider2D>()).Where(c => c.enabled).ToArray();
+
+        public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask) =>
+            Live().FirstOrDefault(c => (layerMask & (1 << c.gameObject.layer)) != 0 && c.Overlaps(point, radius));
+
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.MaxValue);
+
+        /// <summary>The nearest collider along the ray; one that holds the origin is at 0; ties go to the one nearer the camera.</summary>
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
+        {
+            var hit = new RaycastHit2D();
+            if (direction.magnitude == 0) return hit;
+            var d = direction / direction.magnitude;
+            float best = float.MaxValue;
+            foreach (var c in Live())
+            {
+                float at = c.Enter(origin, d);
+                if (at < 0 || at > distance) continue;
+                if (at < best || at == best && c.transform.position.z < hit.collider.transform.position.z) { best = at; hit.collider = c; }
+            }
+            return hit;
+        }
+
+        // Moves each body by its velocity, then sends OnTriggerEnter2D to both sides of each pair that begins to overlap.
+        internal static void Step(float step)
+        {
+            foreach (var body in World.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null).ToArray())
+                body.transform.position += (Vector3)(body.velocity * step);
+            var all = Live();
+            var now = new HashSet<(Collider2D, Collider2D)>();
+            var started = new List<(Collider2D, Collider2D)>();
+            foreach (var a in all.Where(c => c.gameObject.GetComponentInParent<Rigidbody2D>() != null))
+                foreach (var b in all)
+                {
+                    if (a == b || !(a.isTrigger || b.isTrigger) || !a.Overlaps(b)) continue;
+                    var pair = a.GetHashCode() < b.GetHashCode() ? (a, b) : (b, a);
+                    if (now.Add(pair) && !touching.Contains(pair)) started.Add(pair);
+                }
+            touching = now;
+            foreach (var (a, b) in started)
+            {
+                if (a.gameObject.activeInHierarchy) a.gameObject.SendTrigger(b);
+                if (b.gameObject.activeInHierarchy) b.gameObject.SendTrigger(a);
+            }
+        }
+    }
+}

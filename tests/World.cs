@@ -1,0 +1,29 @@
+// Test helpers: a fresh world built with the example's own scene builders, driven as the example drives it.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Game
+{
+    public static void Open(string scene)
+    {
+        Host.Reset();
+        Random.InitState(7);
+        Scenes.Register();
+        Host.Load(scene);
+        Host.Step();
+        Host.Step();
+    }
+
+    public static GameObject Find(string name) => GameObject.Find(name);
+    public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
+    public static string Text(string name) => Get<Text>(name).text;
+    public static int Plays(string name) => Get<AudioSource>(name).plays;
+    public static void Press(string name, string method, object value = null) => Pointer.Press(name, method, value);
+    public static void Tap(string name) => Pointer.Tap(Pointer.Pixel(name).Value);
+    public static void Tap(float x, float y) => Pointer.Tap(new Vector2(x, y));
+    public static string Scene => Application.loadedLevelName;
+}
