@@ -25,5 +25,12 @@ static class Game
     public static void Press(string name, string method, object value = null) => Pointer.Press(name, method, value);
     public static void Tap(string name) => Pointer.Tap(Pointer.Pixel(name).Value);
     public static void Tap(float x, float y) => Pointer.Tap(new Vector2(x, y));
+    /// <summary>Steps frames until the condition holds, for at most that much game time.</summary>
+    public static bool Until(System.Func<bool> condition, float seconds = 10)
+    {
+        for (int i = 0; i < seconds / Host.Frame && !condition(); i++) Host.Step();
+        return condition();
+    }
+
     public static string Scene => Application.loadedLevelName;
 }

@@ -162,7 +162,7 @@ namespace UnityEngine
 
         internal static void Destroy(Object o, float seconds)
         {
-            if (o is GameObject g) foreach (var t in Tree(g)) t.removed = true;
+            if (o is GameObject g && seconds <= 0) foreach (var t in Tree(g)) t.removed = true;
             destroys.Add((o, time + seconds));
         }
 
