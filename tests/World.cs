@@ -8,9 +8,10 @@ using Xunit;
 
 static class Game
 {
-    public static void Open(string scene)
+    public static void Open(string scene, System.Action before = null)
     {
         Host.Reset();
+        before?.Invoke();
         Random.InitState(7);
         Scenes.Register();
         Host.Load(scene);
@@ -31,6 +32,26 @@ static class Game
         for (int i = 0; i < seconds / Host.Frame && !condition(); i++) Host.Step();
         return condition();
     }
+
+    /// <summary>A level with its robot, before the tutorial's GO.</summary>
+    public static void Level(string scene = "scene01", System.Action before = null)
+    {
+        Open(scene, before);
+        Assert.True(Until(() => Find("player") != null));
+        Host.Step();
+    }
+
+    /// <summary>The tutorial's right and left arrows, then the run starts 1.2 s after GO.</summary>
+    public static void Go()
+    {
+        Press("tutorial", "pulsadoDerecho");
+        Press("tutorial", "pulsadoIzquierdo");
+        Host.Run(1.3f);
+    }
+
+    public static scriptPlayer Player => Get<scriptPlayer>("player");
+    public static Rigidbody2D Body => Get<Rigidbody2D>("player");
+    public static GameObject Spawn(string template, float x, float y) => (GameObject)Object.Instantiate(Find(template), new Vector3(x, y, 0), Quaternion.identity);
 
     public static string Scene => Application.loadedLevelName;
 }
