@@ -156,6 +156,7 @@ public class main : MonoBehaviour {
 	}
 	
 	public void cambioNivel(){
+		fondo.SendMessage("cambioNivel");
 	}
 	private void nivelCambiado(){
 	}

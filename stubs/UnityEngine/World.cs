@@ -67,6 +67,7 @@ namespace UnityEngine
             Time.timeScale = 1; Time.deltaTime = 0;
             Application.loadedLevelName = null; Application.loadedLevel = -1;
             Input.touches = new Touch[0];
+            Handheld.vibrations = 0;
             PlayerPrefs.DeleteAll();
             Physics2D.Reset();
             http?.Dispose(); http = null;
