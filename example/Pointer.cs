@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static class Pointer
 {
-    /// <summary>The touch begins, ends next frame, and one more frame passes.</summary>
+    /// <summary>The touch begins, ends next frame, and then the frames pass as after a UI event.</summary>
     public static void Tap(Vector2 pixel)
     {
         Host.Touch(new Touch { position = pixel, phase = TouchPhase.Began });
@@ -12,17 +12,39 @@ public static class Pointer
         Host.Touch(new Touch { position = pixel, phase = TouchPhase.Ended });
         Host.Step();
         Host.Touch();
-        Host.Step();
+        Settle();
     }
 
-    /// <summary>A UI event: the method is sent to the named object, and a frame passes after the one it is handled in.</summary>
+    /// <summary>A UI event: the method is sent to the named object.</summary>
     public static void Press(string name, string method, object value = null)
     {
         var target = GameObject.Find(name);
         if (target == null) { Console.WriteLine("no active object " + name); return; }
         target.SendMessage(method, value);
-        Host.Step();
-        Host.Step();
+        Settle();
+    }
+
+    /// <summary>Two frames, and two more while they load a level, so that what a load starts has started.</summary>
+    public static void Settle()
+    {
+        string scene;
+        int loads = 0;
+        do
+        {
+            scene = Application.loadedLevelName;
+            Host.Step();
+            Host.Step();
+        } while ((scene != Application.loadedLevelName || Host.Loading) && ++loads < 5);
+    }
+
+    /// <summary>Waits for the web requests on their way, a frame after each answer so that the game reads it (10 s at most).</summary>
+    public static void Answers()
+    {
+        for (int waited = 0; Host.Busy && waited < 1000; waited++)
+        {
+            System.Threading.Thread.Sleep(10);
+            if (!Host.Busy) Host.Step();
+        }
     }
 
     public static Vector2? Pixel(string name)

@@ -4,7 +4,8 @@
 //   tap X Y | tap NAME     touches a pixel, or where that object is on screen (the touch begins, then ends next frame)
 //   press NAME METHOD [T]  a UI event: METHOD is sent to the named object, with the text T when given ("" for an empty one)
 //   show | show NAME       the scene, its texts and the sounds playing | that object's state
-// Each tap and press is followed by a frame, so that a scene it loads has started when the next command comes.
+// Frames pass after each tap and press, so that a scene it loads has started when the next command comes, and after
+// each command the host waits for the answers to the game's web requests.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -44,6 +45,7 @@ while (!Host.Quit && (line = Console.ReadLine()) != null)
             Console.WriteLine("commands: wait S | tap X Y | tap NAME | press NAME METHOD [TEXT] | show [NAME]");
             break;
     }
+    Pointer.Answers();
 }
 if (Host.Quit) Console.WriteLine("the game quit");
 
@@ -54,10 +56,10 @@ void Show()
     Console.WriteLine("scene " + Application.loadedLevelName);
     var live = World.objects.Where(Shown).ToArray();
     foreach (var t in live.Select(o => o.GetComponent<Text>()).Where(t => t != null && !string.IsNullOrEmpty(t.text)))
-        Console.WriteLine("  " + t.gameObject.name + ": " + t.text);
-    // Text meshes on one height make one line, read left to right; a bold one is marked with *.
+        Console.WriteLine("  " + t.gameObject.name + ": " + t.text + (t.color.a == 0 ? "" : $" ({t.fontSize} pt, {t.color})"));
+    // Text meshes on one height make one line, read left to right (one in the place of another hides it); a bold one is marked with *.
     foreach (var row in live.Select(o => o.GetComponent<TextMesh>()).Where(t => t != null).GroupBy(t => t.transform.position.y).OrderByDescending(g => g.Key))
-        Console.WriteLine("  | " + string.Join(" ", row.OrderBy(t => t.transform.position.x).Select(t => t.text + (t.fontStyle == FontStyle.Bold ? "*" : ""))));
+        Console.WriteLine("  | " + string.Join(" ", row.GroupBy(t => t.transform.position.x).OrderBy(g => g.Key).Select(g => g.Last()).Select(t => t.text + (t.fontStyle == FontStyle.Bold ? "*" : ""))));
     var sources = live.SelectMany(o => o.GetComponents<AudioSource>()).ToArray();
     var played = sources.Where(a => a.plays > heard.GetValueOrDefault(a)).Select(a => a.gameObject.name).ToArray();
     foreach (var a in sources) heard[a] = a.plays;

@@ -33,6 +33,13 @@ static class Game
         return condition();
     }
 
+    /// <summary>Steps frames, 10 ms apart, until the condition holds: for waits on web requests.</summary>
+    public static bool Web(System.Func<bool> condition)
+    {
+        for (int i = 0; i < 500 && !condition(); i++) { System.Threading.Thread.Sleep(10); Host.Step(); }
+        return condition();
+    }
+
     /// <summary>A level with its robot, before the tutorial's GO.</summary>
     public static void Level(string scene = "scene01", System.Action before = null)
     {

@@ -172,7 +172,7 @@ namespace UnityEngine
         public void AddField(string name, int value) => AddField(name, value.ToString());
     }
 
-    /// <summary>Posts the form with .NET's HttpClient, which honours the http_proxy setting.</summary>
+    /// <summary>Posts the form with .NET's HttpClient, which honours the http_proxy setting; requests go out one at a time, in order.</summary>
     public class WWW
     {
         readonly Task task;
@@ -184,7 +184,7 @@ namespace UnityEngine
         public WWW(string url, WWWForm form)
         {
             var content = new FormUrlEncodedContent(form.fields);
-            task = Task.Run(async () =>
+            task = World.requests = World.requests.ContinueWith(async _ =>
             {
                 try
                 {
@@ -194,7 +194,7 @@ namespace UnityEngine
                     else error = (int)answer.StatusCode + " " + answer.ReasonPhrase;
                 }
                 catch (Exception e) { error = e.Message; }
-            });
+            }).Unwrap();
         }
     }
 }

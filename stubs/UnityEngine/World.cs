@@ -12,7 +12,8 @@ namespace UnityEngine
     /// The host's calls, which the engine has no name for:
     /// Scene registers a scene builder (its index is its place in the list); Load loads a scene at the end of the next frame;
     /// Step advances the world one frame (0.02 s of game time times Time.timeScale); Run steps frames for that many nominal seconds;
-    /// Touch sets the touches of the next frame; Screen sets the screen size; Reset empties the world between runs.
+    /// Touch sets the touches of the next frame; Screen sets the screen size; Reset empties the world between runs;
+    /// Loading tells whether a level load waits for the end of the frame; Busy, whether a web request is on its way.
     /// </summary>
     public static class Host
     {
@@ -24,6 +25,8 @@ namespace UnityEngine
         public static void Touch(params Touch[] touches) => Input.touches = touches;
         public static void Screen(int width, int height) { UnityEngine.Screen.width = width; UnityEngine.Screen.height = height; }
         public static bool Quit => World.quit;
+        public static bool Loading => World.pending != null;
+        public static bool Busy => !World.requests.IsCompleted;
         /// <summary>Lines that the engine printed as errors: exceptions in scripts and messages without a receiver.</summary>
         public static List<string> Errors => World.errors;
         public static void Reset() => World.Reset();
@@ -49,10 +52,11 @@ namespace UnityEngine
         internal static int frame, created;
         internal static double time;
         internal static bool loading, quit;
-        static (int index, bool additive)? pending;
+        internal static (int index, bool additive)? pending;
         static HttpClient http;
 
-        internal static HttpClient Http => http ??= new HttpClient(new SocketsHttpHandler { MaxConnectionsPerServer = 1 }) { Timeout = TimeSpan.FromSeconds(10) };
+        internal static System.Threading.Tasks.Task requests = System.Threading.Tasks.Task.CompletedTask;
+        internal static HttpClient Http => http ??= new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
         internal static void Reset()
         {
@@ -71,6 +75,7 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
             Physics2D.Reset();
             http?.Dispose(); http = null;
+            requests = System.Threading.Tasks.Task.CompletedTask;
         }
 
         internal static int Register(GameObject o) { objects.Add(o); return created++; }
