@@ -202,13 +202,13 @@ public static class Scenes
         Make("redPersonaje", 0, -32, 10, parent: cam).Box(80, 2, true);
     }
 
-    // The robot, standing on the first ground, with its coin detector (on the Ignore Raycast layer, so that enemies
-    // looking for the robot see the robot); and the shield template.
+    // The robot, standing on the first ground, with its coin detector (inside the robot's own circle, so that an enemy
+    // looking for the robot meets the robot first); and the shield template.
     static void Robot()
     {
         var player = Make("player", 0, -6.5f, 0, "Player", LayerMask.NameToLayer("player"))
             .With<scriptPlayer>().With<Rigidbody2D>().Circle(1, false).With<Animator>();
-        Make("detectorMonedas", 0, 0, 0, layer: 2, parent: player).With<scriptDetectorMonedas>().Circle(1.5f);
+        Make("detectorMonedas", parent: player).With<scriptDetectorMonedas>().Circle(0.9f);
         Make("escudoPlayer", -1000, 900, 0, "escudoPlayer").With<scriptEscudoPlayer>().Circle(1.8f);
     }
 }

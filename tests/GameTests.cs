@@ -107,6 +107,10 @@ public class GameTests
         Assert.InRange(dropped, 3, 5);
         Assert.Equal(1, Plays("sonidoExplosionRobot"));
         Assert.Contains(World.objects, o => o.name == "explosionRobot(Clone)" && o.activeInHierarchy);
+        arma.setArma("arma3");
+        var template = World.objects.First(o => o.name == "disparo");
+        Assert.Equal(("10", LayerMask.NameToLayer("misil")), (Text("txtMunicion"), template.layer));
+        Assert.NotNull(template.GetComponent<scriptMisilBuscador>());
     }
 
     [Fact]

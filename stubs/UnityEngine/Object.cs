@@ -58,14 +58,14 @@ namespace UnityEngine
         public Transform transform { get; }
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true, awake, kept, removed;
-        internal readonly int order;
 
         public GameObject(string name)
         {
             this.name = name;
             transform = new Transform();
             Attach(transform);
-            order = World.Register(this);
+            World.objects.Add(this);
+            awake = !World.loading;
         }
 
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);

@@ -111,17 +111,14 @@ namespace UnityEngine
 
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.MaxValue);
 
-        /// <summary>
-        /// The nearest collider along the ray; one that holds the origin is at 0; ties go to the one nearer the camera.
-        /// As in the engine, layer 2 (Ignore Raycast) is left out.
-        /// </summary>
+        /// <summary>The nearest collider along the ray; one that holds the origin is at 0; ties go to the one nearer the camera.</summary>
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
         {
             var hit = new RaycastHit2D();
             if (direction.magnitude == 0) return hit;
             var d = direction / direction.magnitude;
             float best = float.MaxValue;
-            foreach (var c in Live().Where(c => c.gameObject.layer != 2))
+            foreach (var c in Live())
             {
                 float at = c.Enter(origin, d);
                 if (at < 0 || at > distance) continue;

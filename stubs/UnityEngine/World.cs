@@ -49,7 +49,7 @@ namespace UnityEngine
         static List<Routine> routines = new List<Routine>();
         static List<(Object o, double when)> destroys = new List<(Object, double)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-        internal static int frame, created;
+        internal static int frame;
         internal static double time;
         internal static bool loading, quit;
         internal static (int index, bool additive)? pending;
@@ -77,8 +77,6 @@ namespace UnityEngine
             http?.Dispose(); http = null;
             requests = System.Threading.Tasks.Task.CompletedTask;
         }
-
-        internal static int Register(GameObject o) { objects.Add(o); return created++; }
 
         internal static void Error(string line) { errors.Add(line); Console.WriteLine(line); }
 
@@ -151,7 +149,7 @@ namespace UnityEngine
         // Each component is a new instance of its class with its public fields copied, as the engine's serialization does.
         static GameObject Clone(GameObject o, Transform parent)
         {
-            var c = new GameObject(o.name) { tag = o.tag, layer = o.layer, active = o.active };
+            var c = new GameObject(o.name) { tag = o.tag, layer = o.layer, active = o.active, awake = false };
             c.transform.parent = parent;
             c.transform.localPosition = o.transform.localPosition;
             c.transform.localScale = o.transform.localScale;
