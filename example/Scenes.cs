@@ -17,9 +17,9 @@ public static class Scenes
         Host.Scene("podium", Podium);
         Host.Scene("credits", () => Make("volver").With<scriptBotonVolver>());
         Host.Scene("loading", () => { Make("datos").With<datos>(); Make("loading").With<loadingScene>(); });
-        Host.Scene("scene01", Run);
-        Host.Scene("scene02", Run);
-        Host.Scene("scene03", Run);
+        Host.Scene("scene01", () => Run(1));
+        Host.Scene("scene02", () => Run(2));
+        Host.Scene("scene03", () => Run(3));
         Host.Scene("scenerobot1", Robot);
         Host.Scene("scenerobot2", Robot);
     }
@@ -137,13 +137,12 @@ public static class Scenes
 
     // scene01 to scene03. Templates wait far from the run, one to a place; sounds come before main so that the level tune is
     // ready when main starts it.
-    static void Run()
+    static void Run(int level)
     {
         Make("datos").With<datos>();
         var sounds = Make("sonidosJuego").With<scriptMusicaJuego>();
         foreach (var s in GameSounds) Make(s, parent: sounds).With<AudioSource>();
-        Make("sonidoEscenario2", parent: sounds).With<AudioSource>();
-        Make("sonidoEscenario3", parent: sounds).With<AudioSource>();
+        if (level > 1) Make("sonidoEscenario" + level, parent: sounds).With<AudioSource>();
         Make("main").With<main>().With<control>();
         var cam = Make("Main Camera", 9.5f, 2.6f, -10, "MainCamera").With<Camera>().With<scriptCamara>();
         Make("gestionRecords").With<gestionRecords>();

@@ -33,7 +33,10 @@ public class GameTests
         Assert.Equal(Body.position.x + 9.5f, Find("Main Camera").transform.position.x, 1);
         Assert.InRange(int.Parse(Text("distancia").Substring("SCORE :".Length)), Mathf.RoundToInt(Body.position.x) / 4 - 2, Mathf.RoundToInt(Body.position.x) / 4);
         float camera = Find("Main Camera").transform.position.x;
-        Assert.Contains(World.objects, o => o.activeInHierarchy && o.tag == "suelo" && o.transform.position.x > camera + 100);
+        bool Ahead(GameObject o, string name) => o.activeInHierarchy && o.name.StartsWith(name) && o.transform.position.x > camera + 20;
+        Assert.Contains(World.objects, o => Ahead(o, "suelo") && o.transform.position.x > camera + 100);
+        Assert.Contains(World.objects, o => Ahead(o, "moneda(Clone)"));
+        Assert.Contains(World.objects, o => Ahead(o, "minaBlanca(Clone)") || Ahead(o, "minaRoja(Clone)"));
         Assert.True(Until(() => Find("edificio(Clone)") != null, 20));
     }
 
