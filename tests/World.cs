@@ -9,7 +9,8 @@ using Xunit;
 static class Game
 {
     // The game's web requests stay on this machine: a closed loopback port until a test starts the records server stand-in.
-    static Game() => System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:1");
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void Loopback() => System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:1");
 
     public static void Open(string scene, System.Action before = null)
     {
