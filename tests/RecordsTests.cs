@@ -48,7 +48,7 @@ public class RecordsTests : IDisposable
         records.Save("me", 120, "Roboto");
         Known("me", 120);
         Assert.Equal("120", Text("textoDistancia"));
-        Assert.True(Web(() => Rows().Length == 2));
+        Assert.True(Web(() => Rows().Length == 2), string.Join("\n", Host.Errors) + " rows " + Rows().Length + " busy " + Host.Busy);
         Assert.Equal(new[] { "1 Ann 200", "2 Roboto 120" }, Rows().Select(Row));
         Assert.All(Rows()[1], t => Assert.Equal((255, 80, FontStyle.Bold), (t.color.r, t.color.g, t.fontStyle)));
         Assert.All(Rows()[0], t => Assert.Equal((0, FontStyle.Normal), (t.color.r, t.fontStyle)));

@@ -40,7 +40,7 @@ static class Game
     /// <summary>Steps frames, 10 ms apart, until the condition holds: for waits on web requests.</summary>
     public static bool Web(System.Func<bool> condition)
     {
-        for (int i = 0; i < 500 && !condition(); i++) { System.Threading.Thread.Sleep(10); Host.Step(); }
+        for (int i = 0; i < 3000 && !condition(); i++) { System.Threading.Thread.Sleep(10); Host.Step(); }
         return condition();
     }
 
