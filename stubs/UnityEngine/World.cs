@@ -120,7 +120,7 @@ namespace UnityEngine
         /// <summary>The object has just become active: first activation wakes it, later ones send OnEnable.</summary>
         internal static void Enable(GameObject o)
         {
-            foreach (var g in Tree(o).Where(g => g.activeInHierarchy).ToArray())
+            foreach (var g in Tree(o).ToArray().Where(g => g.activeInHierarchy))
             {
                 if (!g.awake) WakeObject(g);
                 else foreach (var mb in Scripts(g)) if (mb.enabled) Call(mb, "OnEnable", null);
@@ -142,7 +142,7 @@ namespace UnityEngine
             var copy = Clone(original, null);
             copy.name = original.name + "(Clone)";
             copy.transform.position = position;
-            if (!loading && copy.activeInHierarchy) foreach (var g in Tree(copy)) if (g.activeInHierarchy) WakeObject(g);
+            if (!loading && copy.activeInHierarchy) Enable(copy);
             return copy;
         }
 
