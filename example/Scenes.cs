@@ -80,7 +80,7 @@ public static class Scenes
         Make("enemigo2", -500, -540, 0, "enemigo").With<mainEnemigo2>().With<scriptMovimientoDron>().With<Animator>();
         Make("terrain").With<scriptTerrenoMenus>();
         Make("fondo", 0, 0, 20).With<scriptParallaxMenu>().With<MeshRenderer>();
-        Make("objetoFondo", -500, -550, 0, "objetosFondo").With<Rigidbody2D>().With<SpriteRenderer>();
+        Make("objetoFondo", -500, -550, 0, "objetosFondo").With<Rigidbody2D>(b => b.gravityScale = 0).With<SpriteRenderer>();
         Make("objetosFondo").With<scriptCrearObjetosFondo>();
     }
 
@@ -120,8 +120,9 @@ public static class Scenes
     static void Podium()
     {
         MenuCommon();
-        Make("main").With<scriptMenuPodium>().With<gestionPodium>().With<scriptEditarNombre>();
+        // gestionRecords first: the view's podium request is then the last one made before the shared `web` field is read.
         Make("gestionRecords").With<gestionRecords>();
+        Make("main").With<scriptMenuPodium>().With<gestionPodium>().With<scriptEditarNombre>();
         Make("textoDistancia").With<Text>();
         foreach (var name in new[] { "btnToday", "btnWeek", "btnEver" })
             Make(name.Substring(3), parent: Make(name).With<Button>()).With<Text>(t => t.text = name.Substring(3).ToUpper());
@@ -167,8 +168,8 @@ public static class Scenes
         Template("minaBlanca").With<scriptMinaBlanca>().Circle(0.7f);
         Template("fuego", "fuego").Box(1, 1, true);
         Template("enemigo1", "enemigo").With<mainEnemigo1>().With<scriptMovimientoEnemigo>().With<buscaPersonaje>(b => b.direccion = -1)
-            .With<Animator>().With<Rigidbody2D>().Box(2, 2, true);
-        var dron = Template("enemigo2", "enemigo").With<mainEnemigo2>().With<scriptMovimientoDron>().With<Animator>().With<Rigidbody2D>().Circle(1);
+            .With<Animator>().With<Rigidbody2D>(b => b.gravityScale = 0).Box(2, 2, true);
+        var dron = Template("enemigo2", "enemigo").With<mainEnemigo2>().With<scriptMovimientoDron>().With<Animator>().With<Rigidbody2D>(b => b.gravityScale = 0).Circle(1);
         Make("aspas", parent: dron).With<scriptApas>();
         Template("marcaMaximo");
         Template("edificio", "edificio").With<scriptEdificios>().With<SpriteRenderer>();
@@ -197,7 +198,7 @@ public static class Scenes
         Make("arma", -8.5f, -9.1f, 11, "arma", parent: cam).With<scriptArma1>();
         Template("disparo").With<scriptDisparo>().With<Animator>().With<SpriteRenderer>().Box(1, 0.5f, true);
         // Behind the view: frees passed pieces for reuse; below the ground: the death net.
-        Make("destructor", -22, -11, 10, parent: cam).With<scriptDestructor>().With<Rigidbody2D>().Box(2, 30, true);
+        Make("destructor", -22, -11, 10, parent: cam).With<scriptDestructor>().With<Rigidbody2D>(b => b.gravityScale = 0).Box(2, 30, true);
         Make("redPersonaje", 0, -32, 10, parent: cam).Box(80, 2, true);
     }
 
@@ -206,7 +207,7 @@ public static class Scenes
     static void Robot()
     {
         var player = Make("player", 0, -6.5f, 0, "Player", LayerMask.NameToLayer("player"))
-            .With<scriptPlayer>().With<Rigidbody2D>().Circle(1, false).With<Animator>();
+            .With<scriptPlayer>().With<Rigidbody2D>(b => b.gravityScale = 5).Circle(1, false).With<Animator>();
         Make("detectorMonedas", parent: player).With<scriptDetectorMonedas>().Circle(0.9f);
         Make("escudoPlayer", -1000, 900, 0, "escudoPlayer").With<scriptEscudoPlayer>().Circle(1.8f);
     }

@@ -46,25 +46,27 @@ public class GameTests
         Level();
         Go();
         Tap(300, 300);
-        Assert.Equal((20f, 1), (Body.velocity.y, Plays("sonidoSaltar")));
+        Assert.Equal((true, false, 1), (Player.salto, Player.dobleSalto, Plays("sonidoSaltar")));
         Tap(300, 300);
-        Assert.Equal((22f, 2), (Body.velocity.y, Plays("sonidoSaltar")));
+        Assert.Equal((true, true, 2), (Player.salto, Player.dobleSalto, Plays("sonidoSaltar")));
+        float y = Body.position.y;
         Tap(300, 300);
-        Assert.Equal((22f, 2), (Body.velocity.y, Plays("sonidoSaltar")));
+        Assert.Equal(2, Plays("sonidoSaltar"));
         Tap(1000, 300);
         Assert.Equal("5", Text("txtMunicion"));
-        Host.Run(0.4f);
+        Host.Run(0.2f);
+        Assert.True(Body.position.y > y);
         Tap(1000, 700);
         Tap(300, 700);
         Assert.Equal(("5", 2), (Text("txtMunicion"), Plays("sonidoSaltar")));
-        // The stand-in has no gravity: the fall is set as gravity would make it.
+        // The jump comes back down onto the ground, which resets both jumps and plays the landing sound.
         int landings = Plays("sonidoTocarSuelo");
-        Body.position = new Vector2(Body.position.x, -3);
-        Body.velocity = new Vector2(Body.velocity.x, -10);
-        Assert.True(Until(() => !Player.salto, 1));
+        Assert.True(Until(() => !Player.salto, 1.5f));
         Assert.Equal((false, false, landings + 1), (Player.salto, Player.dobleSalto, Plays("sonidoTocarSuelo")));
+        Host.Run(0.2f);
+        Assert.Equal((-7.0, 0f), (System.Math.Round(Body.position.y, 2), Body.velocity.y));
         Tap(300, 300);
-        Assert.Equal(20f, Body.velocity.y);
+        Assert.True(Player.salto);
     }
 
     [Fact]
@@ -126,7 +128,7 @@ public class GameTests
         Host.Run(0.5f);
         Assert.True(tank.transform.position.x > x);
 
-        var dron = Spawn("enemigo2", Body.position.x + 20, Body.position.y);
+        var dron = Spawn("enemigo2", Body.position.x + 20, Body.position.y + 0.5f);
         Assert.True(dron.GetComponent<scriptMovimientoDron>().avistado);
         Assert.True(Plays("sonidoAlarmaDron") >= 1);
         x = dron.transform.position.x;

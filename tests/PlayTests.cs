@@ -9,15 +9,13 @@ public class PlayTests
     static int Lives => GameObject.FindGameObjectsWithTag("vidasRestantes").Count(o => o.transform.position.z > -500);
     static GameObject AtPlayer(string template) => Spawn(template, Body.position.x, Body.position.y);
 
-    static void HitUntilDead()
+    // A white mine at the robot once its immunity is over. The robot runs off the first ground within about 3 s of the
+    // run's start, so the tests take the first hits standing, before GO.
+    static void Hit()
     {
-        for (int i = 0; i < 3 && Find("player") != null; i++)
-        {
-            Assert.True(Until(() => !Player.inmune, 4));
-            AtPlayer("minaBlanca");
-            Host.Step();
-        }
-        Assert.Null(Find("player"));
+        Assert.True(Until(() => !Player.inmune, 4));
+        AtPlayer("minaBlanca");
+        Host.Step();
     }
 
     [Fact]
@@ -64,8 +62,6 @@ public class PlayTests
     public void A_hit_costs_a_life_with_immunity_and_the_last_one_ends_the_run()
     {
         Level(before: () => { PlayerPrefs.SetInt("robotogo-distancia", 3); PlayerPrefs.SetInt("robotogo-monedas", 10); });
-        Go();
-        Host.Run(1);
         AtPlayer("moneda");
         AtPlayer("minaBlanca");
         Host.Step();
@@ -76,7 +72,11 @@ public class PlayTests
         Assert.Equal((2, 1), (Lives, Plays("sonidoDolor")));
         Assert.True(Until(() => !Player.inmune, 3.1f));
         Assert.True(Get<AudioSource>("sonidoJuego").isPlaying);
-        HitUntilDead();
+        Hit();
+        Go();
+        Host.Run(2);
+        Hit();
+        Assert.Null(Find("player"));
         var d = Get<datos>("datos");
         int score = Find("main").GetComponent<main>().verDistancia();
         Assert.True(score > 3);
@@ -91,10 +91,9 @@ public class PlayTests
     {
         Level(before: () => PlayerPrefs.SetInt("robotogo-distancia", 900));
         Go();
-        Body.position = Find("redPersonaje").transform.position;
-        Host.Step();
-        Body.position = new Vector2(Body.position.x, -6.5f);
-        Host.Step();
+        // The robot runs off the end of the first ground and falls into the net; a second pass through it changes nothing.
+        Assert.True(Until(() => Text("mensajeReinicio") == "YOU ARE DEAD", 6));
+        Assert.True(Body.position.y < Find("redPersonaje").transform.position.y + 2);
         Body.position = Find("redPersonaje").transform.position;
         Host.Step();
         Assert.Equal(("YOU ARE DEAD", 1, 900), (Text("mensajeReinicio"), Plays("musicaMuerte"), Get<datos>("datos").getPuntuacion()));
@@ -104,6 +103,8 @@ public class PlayTests
     public void Pause_resume_restart_main_menu_and_paid_continue()
     {
         Level();
+        Hit();
+        Hit();
         Go();
         Press("main", "pausarJuego");
         Assert.Equal(("PAUSED", 0f), (Text("mensajeReinicio"), Time.timeScale));
@@ -118,7 +119,8 @@ public class PlayTests
         Host.Run(0.5f);
         Assert.True(Body.position.x > x);
 
-        HitUntilDead();
+        Hit();
+        Assert.Null(Find("player"));
         var continuar = Get<Button>("btnContinuar");
         Assert.False(continuar.interactable);
         Assert.True(Until(() => continuar.interactable, 8));

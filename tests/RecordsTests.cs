@@ -45,11 +45,11 @@ public class RecordsTests : IDisposable
     {
         Serve();
         records.Save("other", 200, "Ann");
-        records.Save("me", 120, "Roboto");
-        Known("me", 120);
-        Assert.Equal("120", Text("textoDistancia"));
+        // A fresh start: the first view also sends the unsent score and name, and still shows the rows.
+        Open("podium");
+        Assert.Equal("0", Text("textoDistancia"));
         Assert.True(Web(() => Rows().Length == 2), string.Join("\n", Host.Errors) + " rows " + Rows().Length + " busy " + Host.Busy);
-        Assert.Equal(new[] { "1 Ann 200", "2 Roboto 120" }, Rows().Select(Row));
+        Assert.Equal(new[] { "1 Ann 200", "2 Roboto 0" }, Rows().Select(Row));
         Assert.All(Rows()[1], t => Assert.Equal((255, 80, FontStyle.Bold), (t.color.r, t.color.g, t.fontStyle)));
         Assert.All(Rows()[0], t => Assert.Equal((0, FontStyle.Normal), (t.color.r, t.fontStyle)));
         Assert.True(Get<Animator>("labelTapToChange").GetBool("primeraVez"));

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not Unity): 2D physics, queries and triggers only; no gravity and no collision response.
+// Stand-in for the Unity engine (not Unity): 2D physics with gravity and solid contact, queries and triggers.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +12,8 @@ namespace UnityEngine
         public Vector2 offset;
         internal Vector2 center => (Vector2)transform.position + offset;
         internal virtual bool Overlaps(Vector2 point, float radius) => false;
-        internal virtual bool Overlaps(Collider2D other) => false;
+        // With an inset, shapes must reach that far into each other: touching is not overlapping.
+        internal virtual bool Overlaps(Collider2D other, float inset = 0) => false;
         // Distance along the ray at which it enters the shape, 0 when the origin is inside, -1 when it misses.
         internal virtual float Enter(Vector2 origin, Vector2 direction) => -1;
     }
@@ -28,11 +29,11 @@ namespace UnityEngine
             return dx * dx + dy * dy <= radius * radius;
         }
 
-        internal override bool Overlaps(Collider2D other)
+        internal override bool Overlaps(Collider2D other, float inset = 0)
         {
-            if (other is CircleCollider2D circle) return Overlaps(circle.center, circle.radius);
+            if (other is CircleCollider2D circle) return Overlaps(circle.center, circle.radius - inset);
             var box = (BoxCollider2D)other;
-            return Math.Abs(center.x - box.center.x) <= (size.x + box.size.x) / 2 && Math.Abs(center.y - box.center.y) <= (size.y + box.size.y) / 2;
+            return Math.Abs(center.x - box.center.x) <= (size.x + box.size.x) / 2 - inset && Math.Abs(center.y - box.center.y) <= (size.y + box.size.y) / 2 - inset;
         }
 
         internal override float Enter(Vector2 o, Vector2 d)
@@ -56,7 +57,7 @@ namespace UnityEngine
         public float radius = 0.5f;
 
         internal override bool Overlaps(Vector2 p, float r) => Vector2.Distance(center, p) <= radius + r;
-        internal override bool Overlaps(Collider2D other) => other.Overlaps(center, radius);
+        internal override bool Overlaps(Collider2D other, float inset = 0) => other.Overlaps(center, radius - inset);
 
         internal override float Enter(Vector2 o, Vector2 d)
         {
@@ -127,11 +128,34 @@ namespace UnityEngine
             return hit;
         }
 
-        // Moves each body by its velocity, then sends OnTriggerEnter2D to both sides of each pair that begins to overlap.
+        // Adds gravity to each body and moves it by its velocity, one axis at a time: its solid colliders stop where they would
+        // enter a solid collider of an object without a body (touching is not entering; overlaps from before the move are left
+        // alone), and the blocked speed is 0. Then sends OnTriggerEnter2D to both sides of each pair that begins to overlap.
         internal static void Step(float step)
         {
+            const float inset = 0.001f;
+            var walls = Live().Where(c => !c.isTrigger && c.gameObject.GetComponentInParent<Rigidbody2D>() == null).ToArray();
             foreach (var body in World.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null).ToArray())
-                body.transform.position += (Vector3)(body.velocity * step);
+            {
+                body.velocity += new Vector2(0, -9.81f) * (body.gravityScale * step);
+                var solid = body.GetComponents<Collider2D>().Where(c => c.enabled && !c.isTrigger).ToArray();
+                var open = walls.Where(w => !solid.Any(s => s.Overlaps(w, inset))).ToArray();
+                bool Blocked(Vector2 at)
+                {
+                    body.position = at;
+                    return open.Any(w => solid.Any(s => s.Overlaps(w, inset)));
+                }
+                foreach (var axis in new[] { new Vector2(1, 0), new Vector2(0, 1) })
+                {
+                    Vector2 start = body.position, move = new Vector2(axis.x * body.velocity.x, axis.y * body.velocity.y) * step;
+                    if (!Blocked(start + move)) continue;
+                    float free = 0, blocked = 1;
+                    for (int i = 0; i < 20; i++)
+                        if (Blocked(start + move * ((free + blocked) / 2))) blocked = (free + blocked) / 2; else free = (free + blocked) / 2;
+                    body.position = start + move * free;
+                    body.velocity -= new Vector2(axis.x * body.velocity.x, axis.y * body.velocity.y);
+                }
+            }
             var all = Live();
             var now = new HashSet<(Collider2D, Collider2D)>();
             var started = new List<(Collider2D, Collider2D)>();
