@@ -134,7 +134,8 @@ namespace UnityEngine
         internal static void Step(float step)
         {
             const float inset = 0.001f;
-            var walls = Live().Where(c => !c.isTrigger && c.gameObject.GetComponentInParent<Rigidbody2D>() == null).ToArray();
+            var all = Live();
+            var walls = all.Where(c => !c.isTrigger && c.gameObject.GetComponentInParent<Rigidbody2D>() == null).ToArray();
             foreach (var body in World.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null).ToArray())
             {
                 body.velocity += new Vector2(0, -9.81f) * (body.gravityScale * step);
@@ -147,16 +148,15 @@ namespace UnityEngine
                 }
                 foreach (var axis in new[] { new Vector2(1, 0), new Vector2(0, 1) })
                 {
-                    Vector2 start = body.position, move = new Vector2(axis.x * body.velocity.x, axis.y * body.velocity.y) * step;
+                    Vector2 start = body.position, along = new Vector2(axis.x * body.velocity.x, axis.y * body.velocity.y), move = along * step;
                     if (!Blocked(start + move)) continue;
                     float free = 0, blocked = 1;
                     for (int i = 0; i < 20; i++)
                         if (Blocked(start + move * ((free + blocked) / 2))) blocked = (free + blocked) / 2; else free = (free + blocked) / 2;
                     body.position = start + move * free;
-                    body.velocity -= new Vector2(axis.x * body.velocity.x, axis.y * body.velocity.y);
+                    body.velocity -= along;
                 }
             }
-            var all = Live();
             var now = new HashSet<(Collider2D, Collider2D)>();
             var started = new List<(Collider2D, Collider2D)>();
             foreach (var a in all.Where(c => c.gameObject.GetComponentInParent<Rigidbody2D>() != null))
