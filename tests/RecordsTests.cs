@@ -92,6 +92,7 @@ public class RecordsTests : IDisposable
         Serve();
         Stop();
         Level();
+        Assert.True(Web(() => !Host.Busy)); // the start's own requests are answered before the run, as the example waits
         Go();
         Host.Run(1);
         Body.position = Find("redPersonaje").transform.position;

@@ -184,11 +184,12 @@ namespace UnityEngine
         public WWW(string url, WWWForm form)
         {
             var content = new FormUrlEncodedContent(form.fields);
+            var http = World.Http; // the world's own client: a reset disposes it, so a request left from an earlier world fails and reaches no later server
             task = World.requests = World.requests.ContinueWith(async _ =>
             {
                 try
                 {
-                    var answer = await World.Http.PostAsync(url, content);
+                    var answer = await http.PostAsync(url, content);
                     var body = await answer.Content.ReadAsStringAsync();
                     if (answer.IsSuccessStatusCode) text = body;
                     else error = (int)answer.StatusCode + " " + answer.ReasonPhrase;
