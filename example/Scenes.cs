@@ -120,9 +120,8 @@ public static class Scenes
     static void Podium()
     {
         MenuCommon();
-        // gestionRecords first: the view's podium request is then the last one made before the shared `web` field is read.
-        Make("gestionRecords").With<gestionRecords>();
         Make("main").With<scriptMenuPodium>().With<gestionPodium>().With<scriptEditarNombre>();
+        Make("gestionRecords").With<gestionRecords>();
         Make("textoDistancia").With<Text>();
         foreach (var name in new[] { "btnToday", "btnWeek", "btnEver" })
             Make(name.Substring(3), parent: Make(name).With<Button>()).With<Text>(t => t.text = name.Substring(3).ToUpper());

@@ -60,7 +60,7 @@ public class gestionRecords : MonoBehaviour {
 		records.AddField("id",id);
 		records.AddField("puntuacion",puntuacion);
 		records.AddField("nombre",nombre);
-		web=new WWW("http://www.records-server.example/records.php",records);
+		WWW web=new WWW("http://www.records-server.example/records.php",records);
 		yield return web;
 		if(!String.IsNullOrEmpty(web.error)){
 			print("Error downloading: "+web.error);
@@ -80,7 +80,7 @@ public class gestionRecords : MonoBehaviour {
 		records=new WWWForm();
 		records.AddField("id",id);
 		records.AddField("nombre",nombre);
-		web=new WWW("http://www.records-server.example/nombre.php",records);
+		WWW web=new WWW("http://www.records-server.example/nombre.php",records);
 		yield return web;
 		if(!String.IsNullOrEmpty(web.error)){
 			print("Error downloading: "+web.error);
@@ -94,7 +94,7 @@ public class gestionRecords : MonoBehaviour {
 		records=new WWWForm();
 		records.AddField("vista",vista);
 
-		web=new WWW("http://www.records-server.example/podium.php",records);
+		WWW web=new WWW("http://www.records-server.example/podium.php",records);
 		yield return web;
 		if(!String.IsNullOrEmpty(web.error)){
 			print("Error downloading: "+web.error);

@@ -45,12 +45,12 @@ public class RecordsTests : IDisposable
     {
         Serve();
         records.Save("other", 200, "Ann");
-        // A fresh start: the first view also sends the unsent score and name, and still shows the rows.
+        // A fresh start: the view's request goes out before the unsent score and name, each request reads its own
+        // answer, and the next view shows the posted score.
         Open("podium");
         Assert.Equal("0", Text("textoDistancia"));
-        Assert.True(Web(() => Rows().Length == 2), string.Join("\n", Host.Errors) + " rows " + Rows().Length + " busy " + Host.Busy);
-        Assert.Equal(new[] { "1 Ann 200", "2 Roboto 0" }, Rows().Select(Row));
-        Assert.All(Rows()[1], t => Assert.Equal((255, 80, FontStyle.Bold), (t.color.r, t.color.g, t.fontStyle)));
+        Assert.True(Web(() => Rows().Length == 1 && !Host.Busy), string.Join("\n", Host.Errors) + " rows " + Rows().Length + " busy " + Host.Busy);
+        Assert.Equal(new[] { "1 Ann 200" }, Rows().Select(Row));
         Assert.All(Rows()[0], t => Assert.Equal((0, FontStyle.Normal), (t.color.r, t.fontStyle)));
         Assert.True(Get<Animator>("labelTapToChange").GetBool("primeraVez"));
         Text Label(string button) => Find(button).GetComponentInChildren<Text>();
@@ -58,6 +58,8 @@ public class RecordsTests : IDisposable
         Press("main", "clickBtnEver");
         Assert.Equal((3, 40, 35), (Get<datos>("datos").getVistaRecords(), Label("btnEver").fontSize, Label("btnToday").fontSize));
         Assert.True(Web(() => Rows().Length == 2));
+        Assert.Equal(new[] { "1 Ann 200", "2 Roboto 0" }, Rows().Select(Row));
+        Assert.All(Rows()[1], t => Assert.Equal((255, 80, FontStyle.Bold), (t.color.r, t.color.g, t.fontStyle)));
         Press("volver", "volver");
         Press("main", "cargarPodium");
         Assert.Equal((40, 35), (Label("btnEver").fontSize, Label("btnToday").fontSize));
@@ -71,7 +73,8 @@ public class RecordsTests : IDisposable
         Serve();
         records.Save("me", 120, "Roboto");
         Known("me", 120);
-        Assert.True(Web(() => Rows().Length == 1));
+        Assert.True(Web(() => Rows().Length == 1 && !Host.Busy));
+        Host.Step(); // the view's answers are read before the rename, as the example waits for answers
         Press("menuNombre", "entrarMenu");
         Assert.True(Get<Animator>("menuNombre").GetBool("entrarMenu"));
         Press("main", "nuevoNombreRobot", "Robbie");
