@@ -202,8 +202,8 @@ public class scriptArma1 : MonoBehaviour
             tiempo = 10f;
             anim = 2;
             // The template keeps the homing component and the "misil" layer for every later
-            // setArma call, since nothing removes them.
-            disparo.AddComponent<scriptMisilBuscador>();
+            // setArma call, since nothing removes them; the component is added only once.
+            if (disparo.GetComponent<scriptMisilBuscador>() == null) disparo.AddComponent<scriptMisilBuscador>();
             disparo.layer = LayerMask.NameToLayer("misil");
         }
         cargadorActual = capacidadCargador;
@@ -217,6 +217,8 @@ public class scriptArma1 : MonoBehaviour
         scriptDisparo.setNumBalas(numBalas);
 
         //Generamos los disparos del tipo correspondiente
+        foreach (GameObject viejo in disparos) Destroy(viejo);
+        disparos.Clear();
         for (int i = 0; i < 100; i++)
         {
             GameObject disparoNuevo = Instantiate(disparo, new Vector3(0, 700, 0), Quaternion.identity) as GameObject;

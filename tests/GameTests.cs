@@ -116,6 +116,10 @@ public class GameTests
         var template = World.objects.First(o => o.name == "disparo");
         Assert.Equal(("10", LayerMask.NameToLayer("misil")), (Text("txtMunicion"), template.layer));
         Assert.NotNull(template.GetComponent<scriptMisilBuscador>());
+        // The earlier weapon's clones leave the pool: the next shot is the missile's.
+        Host.Run(0.5f);
+        arma.disparar();
+        Assert.All(World.objects.Where(o => o.name == "disparo(Clone)" && o.activeInHierarchy), o => Assert.Equal(35f, o.GetComponent<scriptDisparo>().velX));
     }
 
     [Fact]
