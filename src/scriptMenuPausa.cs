@@ -31,13 +31,13 @@ public class scriptMenuPausa : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Leaves "btnContinuar" hidden and also disables its clicks.
+	/// Shows "btnContinuar", clickable, and hides "btnSeguir".
 	/// </summary>
 	void activarContinuar()
 	{
-		btnSeguir.transform.localScale = new Vector3(1,1,1);
-		btnContinuar.transform.localScale = new Vector3(0,0,0);
-		btnContinuar.GetComponent<UnityEngine.UI.Button>().interactable = false;
+		btnSeguir.transform.localScale = new Vector3(0,0,0);
+		btnContinuar.transform.localScale = new Vector3(1,1,1);
+		btnContinuar.GetComponent<UnityEngine.UI.Button>().interactable = true;
 		print ("activarContinuar");
 	}
 }

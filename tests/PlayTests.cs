@@ -103,6 +103,8 @@ public class PlayTests
     public void Pause_resume_restart_main_menu_and_paid_continue()
     {
         Level();
+        Press("menuReinicio", "activarContinuar");
+        Assert.Equal((0f, 1f, true), (Find("btnSeguir").transform.localScale.x, Find("btnContinuar").transform.localScale.x, Get<Button>("btnContinuar").interactable));
         Hit();
         Hit();
         Go();
