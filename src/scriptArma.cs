@@ -44,6 +44,7 @@ public class scriptArma : MonoBehaviour
 
     void OnEnable()
     {
+        yaRecargando = recargado = false;
         StartCoroutine("carga");
     }
 
