@@ -14,6 +14,7 @@ public class scriptMonedas : MonoBehaviour {
 	void activarIman(){
 		player=GameObject.FindGameObjectWithTag("Player");
 		imanActivo = true;
+		StopCoroutine ("desactivarIman");
 		StartCoroutine ("desactivarIman");
 	}
 
