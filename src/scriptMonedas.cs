@@ -48,6 +48,13 @@ public class scriptMonedas : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// A pooled coin comes back without the magnet: deactivation stops desactivarIman before it switches it off.
+	/// </summary>
+	void OnEnable(){
+		imanActivo=false;
+	}
+
 	void OnTriggerEnter2D(Collider2D other){
 		if(other.gameObject.tag=="Player"){
 			this.gameObject.SetActive(false);

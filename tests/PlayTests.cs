@@ -33,6 +33,13 @@ public class PlayTests
         Host.Run(0.3f);
         Assert.True(near.transform.position.x < Body.position.x + 6 || !near.activeInHierarchy);
         Assert.Equal(Body.position.x + 14, far.transform.position.x);
+        // Collected in the window and placed again by the pool after it, a coin stays where it is put.
+        Host.Run(5);
+        Assert.False(near.activeInHierarchy);
+        near.transform.position = new Vector3(Body.position.x + 6, Body.position.y, 0);
+        near.SetActive(true);
+        Host.Run(0.3f);
+        Assert.Equal(Body.position.x + 6, near.transform.position.x);
 
         Assert.Equal(3, Lives);
         AtPlayer("vida1");
