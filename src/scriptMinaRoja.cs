@@ -29,7 +29,7 @@ public class scriptMinaRoja : MonoBehaviour {
 			if(player==null){
 				player = GameObject.FindGameObjectWithTag("Player");
 			}
-			player.SendMessage("personajeTocado",(float)0.5f);
+			player.SendMessage("personajeTocado",0.5f);
 			explotaMina(this.transform);
 		}else if(other.gameObject.tag=="escudoPlayer"){
 			other.gameObject.SendMessage("golpeado",1);
