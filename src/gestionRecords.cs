@@ -144,8 +144,7 @@ public class gestionRecords : MonoBehaviour {
 			go.GetComponent<TextMesh>().characterSize=0.5f;
 			go.GetComponent<TextMesh>().font=fuenteTexto;
 			go.GetComponent<TextMesh>().fontStyle=estilo;
-			TextMesh fooObj = go.GetComponent<TextMesh>();
-			fooObj.GetComponent<Renderer>().sharedMaterial = fuenteTexto.material;
+			go.GetComponent<Renderer>().sharedMaterial = fuenteTexto.material;
 			go.tag="lineasPodium";
 			go=Instantiate(nombrePodium,new Vector3(55.5f,altura,0),Quaternion.identity)as GameObject;
 			go.AddComponent<TextMesh>().text=datos[i];
@@ -153,8 +152,7 @@ public class gestionRecords : MonoBehaviour {
 			go.GetComponent<TextMesh>().characterSize=0.5f;
 			go.GetComponent<TextMesh>().font=fuenteTexto;
 			go.GetComponent<TextMesh>().fontStyle=estilo;
-			fooObj = go.GetComponent<TextMesh>();
-			fooObj.GetComponent<Renderer>().sharedMaterial = fuenteTexto.material;
+			go.GetComponent<Renderer>().sharedMaterial = fuenteTexto.material;
 			go.tag="lineasPodium";
 			go=Instantiate(nombrePodium,new Vector3(64.5f,altura,0),Quaternion.identity)as GameObject;
 			go.AddComponent<TextMesh>().text=datos[i+1];
@@ -162,8 +160,7 @@ public class gestionRecords : MonoBehaviour {
 			go.GetComponent<TextMesh>().characterSize=0.5f;
 			go.GetComponent<TextMesh>().font=fuenteTexto;
 			go.GetComponent<TextMesh>().fontStyle=estilo;
-			fooObj = go.GetComponent<TextMesh>();
-			fooObj.GetComponent<Renderer>().sharedMaterial = fuenteTexto.material;
+			go.GetComponent<Renderer>().sharedMaterial = fuenteTexto.material;
 			go.tag="lineasPodium";
 			i++;
 			posicion++;
