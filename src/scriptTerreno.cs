@@ -238,7 +238,7 @@ public class scriptTerreno : MonoBehaviour
 
 	private void situarMaximo()
 	{
-		GameObject busquedaElemento = Instantiate (marcaMaximo, new Vector3 (distanciaMaxima, 0, 10), Quaternion.identity) as GameObject;
+		Instantiate (marcaMaximo, new Vector3 (distanciaMaxima, 0, 10), Quaternion.identity);
 	}
 
 	private void generarFondo1(float posicion)
