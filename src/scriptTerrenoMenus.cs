@@ -149,8 +149,6 @@ public class scriptTerrenoMenus : MonoBehaviour
 
 				// Each tile is drawn (longitud - iteraciones) × 2.2 ahead of posicion, e.g. with
 				// 20 columns left, 44 units ahead.
-				float posPintar = posicion + (longitudBloque - iteracionesBloque) * 2.2f;
-
 				Instantiate (suelo[UnityEngine.Random.Range (0, suelo.Length)], new Vector3 (posicion + (longitudBloque - iteracionesBloque) * 2.2f,
 					y, 0),
 					Quaternion.identity);
