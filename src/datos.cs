@@ -44,7 +44,6 @@ public class datos : MonoBehaviour {
         id = getId();
         // Missing PlayerPrefs keys read as 0 or an empty string, so those values are treated as
         // never set below.
-        int m= PlayerPrefs.GetInt("robotogo-musica");
         int s= PlayerPrefs.GetInt("robotogo-sonidos");
         string a= PlayerPrefs.GetString("robotogo-arma");
         int vista = getVistaRecords();
