@@ -310,7 +310,7 @@ public class main : MonoBehaviour {
 	
 	public bool comprar(int precio){
 		if(precio<=datos.getMonedas()){
-			// A negative amount is passed, which suggests setMonedas adds to the balance.
+			// setMonedas adds the amount it is given, so the price is passed negated.
 			datos.setMonedas(-precio);
 			return true;
 		}else{
