@@ -135,7 +135,8 @@ namespace UnityEngine
         {
             const float inset = 0.001f;
             var all = Live();
-            var walls = all.Where(c => !c.isTrigger && c.gameObject.GetComponentInParent<Rigidbody2D>() == null).ToArray();
+            var moving = all.Where(c => c.gameObject.GetComponentInParent<Rigidbody2D>() != null).ToArray();
+            var walls = all.Except(moving).Where(c => !c.isTrigger).ToArray();
             foreach (var body in World.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null).ToArray())
             {
                 body.velocity += new Vector2(0, -9.81f) * (body.gravityScale * step);
@@ -159,7 +160,7 @@ namespace UnityEngine
             }
             var now = new HashSet<(Collider2D, Collider2D)>();
             var started = new List<(Collider2D, Collider2D)>();
-            foreach (var a in all.Where(c => c.gameObject.GetComponentInParent<Rigidbody2D>() != null))
+            foreach (var a in moving)
                 foreach (var b in all)
                 {
                     if (a == b || !(a.isTrigger || b.isTrigger) || !a.Overlaps(b)) continue;
